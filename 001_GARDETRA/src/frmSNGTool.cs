@@ -58,6 +58,8 @@ namespace GARDETRA
 
             // Only the first family of the collection is used. The resource holds one font.
             fontFamily = privateFontCollection.Families[0];
+            // libgdiplus cannot measure or draw with a family from a PrivateFontCollection.
+            if (Type.GetType("Mono.Runtime") != null) fontFamily = new FontFamily(fontFamily.Name);
         }
         #endregion
 
@@ -362,13 +364,13 @@ namespace GARDETRA
                 // for them.
                 if (sng.InterfaceType != SensorNetworkGateway.INTERFACE_TYPES.SimCom900)
                 {
-                    cmdData = MicroCommands.cmdWizNetCommandMode(MicroCommands.OnOff.Off);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdWizNetCommandMode(uP.OnOff.Off);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                 }
                 // Stop the RF 
-                cmdData = MicroCommands.cmdSensorRegistration(MicroCommands.OnOff.Off);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdSensorRegistration(uP.OnOff.Off);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             catch (Exception)
@@ -688,9 +690,9 @@ namespace GARDETRA
                 int selectedIndex = e.RowIndex;
                 // The node index is sent as a single byte, so it relies on the row index being
                 // below 256.
-                byte[] cmdData = MicroCommands.cmdRemoveNode((byte)selectedIndex);
+                byte[] cmdData = uP.cmdRemoveNode((byte)selectedIndex);
 
-                byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
 
                 // The row is hidden rather than removed. Removing it would shift every later row
@@ -701,7 +703,7 @@ namespace GARDETRA
 
                 // clear the info block
                 cmdData = DataEEPROM.cmdInfoWrite((ushort)selectedIndex, ref EMPTY_PAGE);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
         }
@@ -775,15 +777,15 @@ namespace GARDETRA
         /// </summary>
         private void ParseUSBData(byte[] data)
         {
-            if (SnpProtocol.checkCRC(ref data))
+            if (SNP.checkCRC(ref data))
             {
-                SnpProtocol.Frame dataFrame = SnpProtocol.parseFrame(ref data);
+                SNP.Frame dataFrame = SNP.parseFrame(ref data);
                 byte[] raw;
 
                 switch (dataFrame.Type)
                 {
 
-                    case SnpProtocol.Type.RF:
+                    case SNP.Type.SensorRegistration:
                         {
                             // When bytes 20–22 are 0x10 0x04 0x18, the six bytes at 14–19 are cut
                             // out before decoding. Example: a 30-byte frame gives a 24-byte raw
@@ -800,7 +802,7 @@ namespace GARDETRA
                                 raw = dataFrame.Data;
                             }
 
-                            RfCommands.NodeRegistrationInfo reginfo = RfCommands.getRegistrationInfo(ref raw);
+                            RF.NodeRegistrationInfo reginfo = RF.getRegistrationInfo(ref raw);
                             // Node indexes of 10 or more have no row in the ten-row grid and no
                             // slot handled here, so they are ignored.
                             if (reginfo.Index >= 10)
@@ -870,14 +872,14 @@ namespace GARDETRA
                             }
                             break;
                         }
-                    case SnpProtocol.Type.Response:
+                    case SNP.Type.ResultSet:
                         {       // USB command responses
 
                             switch (dataFrame.Source)
                             {
 
 
-                                case SnpProtocol.Address.USBHost:      // response on the general commands
+                                case SNP.Address.uP:      // response on the general commands
                                     switch (dataFrame.Data[0])
                                     {
                                         // Gateway info reply: bytes 1–3 are the firmware version,
@@ -921,7 +923,7 @@ namespace GARDETRA
                                             // that node.
                                             if (dataFrame.Data[1] == 0x03)
                                             {
-                                                MicroCommands.Node buff = MicroCommands.parseNodeResult(ref dataFrame.Data);
+                                                uP.Node buff = uP.parseNodeResult(ref dataFrame.Data);
                                                 Node node = (Node)sng.Nodes[buff.index];
                                                 node.HardwareID = buff.ID;
                                                 node.Active = buff.valid;
@@ -941,7 +943,7 @@ namespace GARDETRA
                                                 ushort infosize = 32;
                                                 ushort readPointerUSB = 32;
 
-                                                MicroCommands.GetDataEEPROMInfo(ref dataFrame.Data, ref writePointer, ref readPointerEthernet, ref infosize, ref readPointerUSB);
+                                                uP.GetDataEEPROMInfo(ref dataFrame.Data, ref writePointer, ref readPointerEthernet, ref infosize, ref readPointerUSB);
 
                                                 sng.WritePointer = writePointer;
                                                 sng.ReadPointerEthernet = readPointerEthernet;
@@ -951,7 +953,7 @@ namespace GARDETRA
                                             break;
                                     }
                                     break;
-                                case SnpProtocol.Address.ConfigEEPROM:
+                                case SNP.Address.EEPROMConfig:
 
                                     // The gateway hardware ID is only taken from this reply during
                                     // the initial read.
@@ -962,7 +964,7 @@ namespace GARDETRA
                                         sng.Hardware_ID = buff.NodeID;
                                     }
                                     break;
-                                case SnpProtocol.Address.USBMini:
+                                case SNP.Address.EEPROMData:
 
                                     // During a memory dump, every info (0x01) or data (0x03) reply
                                     // is written raw to the file and then triggers the next read.
@@ -1064,12 +1066,12 @@ namespace GARDETRA
                             break;
                         }
 
-                    case SnpProtocol.Type.Data:
+                    case SNP.Type.RAW:
                         {
                             // Text replies from the Ethernet module's serial port. The first two
                             // characters after trimming name the setting, and each reply advances
                             // the progress bar by one.
-                            if (dataFrame.Source == SnpProtocol.Address.OBIS_SERIAL0)     // serial data from WizNet8201 (OBIS)
+                            if (dataFrame.Source == SNP.Address.WizNet)     // serial data from WizNet8201 (OBIS)
                             {
                                 String st = Encoding.ASCII.GetString(dataFrame.Data);
 
@@ -1142,11 +1144,11 @@ namespace GARDETRA
                             break;
                         }
 
-                    case SnpProtocol.Type.SensorData:
+                    case SNP.Type.SensorData:
                         {       // sensor data
                             // Live sensor frames only arrive after CheckSensors has switched the
                             // RF data to SNP mode. Data byte 6 is the node index.
-                            if (dataFrame.Source == SnpProtocol.Address.RF && dataFrame.Destination == SnpProtocol.Address.USBMini)
+                            if (dataFrame.Source == SNP.Address.RF && dataFrame.Destination == SNP.Address.EEPROMData)
                             {
                                 int nodeId = dataFrame.Data[6];
                                 Node node = (Node)sng.Nodes[nodeId];
@@ -1219,7 +1221,7 @@ namespace GARDETRA
 
                     // The DHCP choice disables the static address fields. radioDHCP_CheckedChanged
                     // keeps them in step afterwards.
-                    if (WizNet.IP_METHOD == WizNet.ObtainIPMethod.DCHP)
+                    if (WizNet.IP_METHOD == WizNet.ObtainIPMethod.DHCP)
                     {
                         radioDHCP.Checked = true;
                         radioStatic.Checked = false;
@@ -1348,8 +1350,8 @@ namespace GARDETRA
         /// </summary>
         private void RemoveNode(byte index)
         {
-            byte[] cmdData = MicroCommands.cmdRemoveNode((byte)index);
-            byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            byte[] cmdData = uP.cmdRemoveNode((byte)index);
+            byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             // clear Node
@@ -1361,8 +1363,8 @@ namespace GARDETRA
         /// </summary>
         private void enterBootMode()
         {
-            Byte[] cmdData = MicroCommands.cmdReset(MicroCommands.ResetMode.Programmer);
-            Byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            Byte[] cmdData = uP.cmdReset(uP.ResetMode.ToBootLoader);
+            Byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
         }
         /// <summary>
@@ -1377,8 +1379,8 @@ namespace GARDETRA
             switch (appState)
             {
                 case APP_STATES.Idle:
-                    cmdData = MicroCommands.cmdSensorRegistration(MicroCommands.OnOff.Off);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdSensorRegistration(uP.OnOff.Off);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     break;
 
@@ -1387,22 +1389,22 @@ namespace GARDETRA
                 // are queued at once without waiting for replies.
                 case APP_STATES.ReadSNGInfo:
                     // 1) Setup clock
-                    cmdData = MicroCommands.cmdSetClock(DateTime.Now);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdSetClock(DateTime.Now);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
                     // 2) Read USB info
-                    cmdData = MicroCommands.cmdGetSNGInfo();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdGetSNGInfo();
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
-                    cmdData = MicroCommands.cmdDataEEPROMReadInfo();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdDataEEPROMReadInfo();
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
                     // 3) Get NodeID
                     cmdData = ConfigEEPROM.cmdReadNodeID((byte)0);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.ConfigEEPROM, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.EEPROMConfig, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
                     // 4) Get nodes;
@@ -1410,28 +1412,28 @@ namespace GARDETRA
                     {
                         if (i < sng.MaxNodes)
                         {
-                            cmdData = MicroCommands.cmdGetNode((byte)i);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                            cmdData = uP.cmdGetNode((byte)i);
+                            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                             USBSend(snpData);
                         }
                         cmdData = DataEEPROM.cmdInfoRead((ushort)i);
-                        snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                        snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                         USBSend(snpData);
                     }
                     break;
 
                 case APP_STATES.RegisterSensors:
                     // request registration of sensors
-                    cmdData = MicroCommands.cmdSensorRegistration(MicroCommands.OnOff.On);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdSensorRegistration(uP.OnOff.On);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
                     break;
 
                 case APP_STATES.IdentifySensors:
                     // stop registration
-                    cmdData = MicroCommands.cmdSensorRegistration(MicroCommands.OnOff.Off);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdSensorRegistration(uP.OnOff.Off);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
                     break;
@@ -1440,8 +1442,8 @@ namespace GARDETRA
                 // SensorData frames.
                 case APP_STATES.CheckSensors:
                     // start data connection for reading sensor data
-                    cmdData = MicroCommands.cmdConnectionMode(MicroCommands.DataModeObjects.RF, MicroCommands.DataMode.SNP);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdConnectionMode(uP.DataModeObjects.RF, uP.DataMode.SNP);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     break;
 
@@ -1449,15 +1451,15 @@ namespace GARDETRA
                 // network settings.
                 case APP_STATES.NetworkSettings:
                     // stop data connection for reading sensor data
-                    cmdData = MicroCommands.cmdConnectionMode(MicroCommands.DataModeObjects.RF, MicroCommands.DataMode.OBIS);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdConnectionMode(uP.DataModeObjects.RF, uP.DataMode.OBIS);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     break;
 
                 case APP_STATES.ReadWNEthernet:
                     // enter config mode
-                    cmdData = MicroCommands.cmdWizNetCommandMode(MicroCommands.OnOff.On);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdWizNetCommandMode(uP.OnOff.On);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     // The Ethernet module is given 800 ms to enter command mode before the first
                     // serial command. The 10 ms gaps that follow space out the queued reads.
@@ -1465,51 +1467,51 @@ namespace GARDETRA
                     // read settings
 
                     cmdData = WizNet.cmdDebugMessageOutput(WizNet.EnableDisable.Disable);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdSave();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(100);
                     cmdData = WizNet.cmdMAC(); 
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdModelName();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdFWVersion();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdObtainIPMethod();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdLocalIPAddress();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdSubnetMask();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdGateway();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdDNSServer();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdRemoteHost();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
                     cmdData = WizNet.cmdRemotePort();
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                     Tools.Delay(10);
 
@@ -1528,24 +1530,24 @@ namespace GARDETRA
                     switch (WizNetState)
                     {   // have to call this function multiple times
                         case WIZNET_STATES.Idle:    //config frame delimiter as 0x0D
-                            cmdData = MicroCommands.cmdWizNetCommandMode(MicroCommands.OnOff.On);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                            cmdData = uP.cmdWizNetCommandMode(uP.OnOff.On);
+                            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                             USBSend(snpData);
                             // Command mode needs 2 s before the module accepts settings. The
                             // module is then set to TCP client mode with a 10000 reconnect
                             // interval.
                             Tools.Delay(2000);
-                            WizNet.OPERATION_MODE = WizNet.OperationMode.TCPClient;
+                            WizNet.OPERATION_MODE = WizNet.OperationMode.Client;
                             cmdData = WizNet.cmdOperationMode(WizNet.OPERATION_MODE);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdOperationMode();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             cmdData = WizNet.cmdReconnectInterval(10000);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteDebugMessage; // next state
@@ -1553,12 +1555,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteDebugMessage:
                             cmdData = WizNet.cmdDebugMessageOutput(WizNet.EnableDisable.Disable);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdDebugMessageOutput();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteObtainMethod; // next state
@@ -1566,17 +1568,17 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteObtainMethod:
                             cmdData = WizNet.cmdObtainIPMethod(WizNet.IP_METHOD);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdObtainIPMethod();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             // With DHCP the address, mask, gateway and DNS writes are skipped, and
                             // the sequence goes straight to the remote host.
-                            if (WizNet.IP_METHOD == WizNet.ObtainIPMethod.STATIC)
+                            if (WizNet.IP_METHOD == WizNet.ObtainIPMethod.Static)
                             {
                                 WizNetState = WIZNET_STATES.WriteIP; // next state
                             }
@@ -1588,12 +1590,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteIP:
                             cmdData = WizNet.cmdLocalIPAddress(WizNet.LOCAL_IP_ADDRESS);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdLocalIPAddress();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteSubnet; // next state
@@ -1601,12 +1603,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteSubnet:
                             cmdData = WizNet.cmdSubnetMask(WizNet.SUBNET_MASK);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdSubnetMask();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteGateway; // next state
@@ -1614,12 +1616,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteGateway:
                             cmdData = WizNet.cmdGateway(WizNet.GATEWAY);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdGateway();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteDNS; // next state
@@ -1627,12 +1629,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteDNS:
                             cmdData = WizNet.cmdDNSServer(WizNet.DNS_SERVER);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdDNSServer();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteRemoteHost; // next state
@@ -1640,12 +1642,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteRemoteHost:
                             cmdData = WizNet.cmdRemoteHost(WizNet.REMOTE_HOST);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdRemoteHost();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.WriteRemotePort; // next state
@@ -1653,12 +1655,12 @@ namespace GARDETRA
 
                         case WIZNET_STATES.WriteRemotePort:
                             cmdData = WizNet.cmdRemotePort(WizNet.REMOTE_PORT);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdRemotePort();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             WizNetState = WIZNET_STATES.Save; // next state
@@ -1669,18 +1671,18 @@ namespace GARDETRA
                         // before the next one.
                         case WIZNET_STATES.Save:
                             cmdData = WizNet.cmdSave();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
                             Tools.Delay(cmdDelay);
 
                             cmdData = WizNet.cmdReboot();
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.OBIS_SERIAL0, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Data, ref cmdData);
+                            snpData = SNP.packing(SNP.Address.WizNet, SNP.Address.USB, (byte)SNP.Type.RAW, ref cmdData);
                             USBSend(snpData);
 
                             Tools.Delay(cmdDelay);
 
-                            cmdData = MicroCommands.cmdWizNetCommandMode(MicroCommands.OnOff.Off);
-                            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                            cmdData = uP.cmdWizNetCommandMode(uP.OnOff.Off);
+                            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                             USBSend(snpData);
 
                             prevAppState = appState;
@@ -1768,8 +1770,8 @@ namespace GARDETRA
         private void btnSearchContinue_Click(object sender, EventArgs e)
         {
             // request stop of registration
-            byte[] cmdData = MicroCommands.cmdSensorRegistration(MicroCommands.OnOff.Off);
-            byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            byte[] cmdData = uP.cmdSensorRegistration(uP.OnOff.Off);
+            byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             if (sng.ActiveNodes)
@@ -1844,8 +1846,8 @@ namespace GARDETRA
 
             if (sng.InterfaceType == SensorNetworkGateway.INTERFACE_TYPES.SimCom900)
             {       // Factory reset for 3G Gateway is a bit different
-                cmdData = MicroCommands.cmdReset(MicroCommands.ResetMode.Factory);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdReset(uP.ResetMode.FactoryReset);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             else
@@ -1855,13 +1857,13 @@ namespace GARDETRA
 
 
                 cmdData = ConfigEEPROM.cmdWrite(0, ref buffer); // Clear Serial number and max Nodes
-                snpData = SnpProtocol.packing(SnpProtocol.Address.ConfigEEPROM, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                snpData = SNP.packing(SNP.Address.EEPROMConfig, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
 
                 for (byte i = 0; i < sng.MaxNodes; i++)
                 {   //clear Nodelist
-                    cmdData = MicroCommands.cmdRemoveNode((byte)i);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    cmdData = uP.cmdRemoveNode((byte)i);
+                    snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                 }
 
@@ -1873,11 +1875,11 @@ namespace GARDETRA
                 for (ushort i = 0; i < 32; i++)
                 {   // Clear datalog blocks
                     cmdData = DataEEPROM.cmdInfoWrite(i, ref EMPTY_PAGE);
-                    snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                    snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                 }
-                cmdData = MicroCommands.cmdReset(MicroCommands.ResetMode.Gateway);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdReset(uP.ResetMode.ToApp);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             sng = new SensorNetworkGateway();
@@ -2080,10 +2082,10 @@ namespace GARDETRA
 
             DataEEPROM.InfoBlockData block = new DataEEPROM.InfoBlockData();
             block.data = buf;
-            block.type = DataEEPROM.InfoBlockDataType.SensorInfoBlock;
+            block.type = DataEEPROM.InfoBlockDataType.SensorInfo;
 
             cmdData = DataEEPROM.cmdInfoWrite(buf);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
         }
         /// <summary>
@@ -2103,14 +2105,14 @@ namespace GARDETRA
             WizNet.REMOTE_PORT = ushort.Parse(txtSensorServerPort.Text);
             if (radioDHCP.Checked)
             {
-                WizNet.IP_METHOD = WizNet.ObtainIPMethod.DCHP;
+                WizNet.IP_METHOD = WizNet.ObtainIPMethod.DHCP;
                 // Progress maximum for the write steps: 10 for DHCP, 18 when the four static
                 // address steps are added.
                 progressInit.Maximum = 10;
             }
             else
             {
-                WizNet.IP_METHOD = WizNet.ObtainIPMethod.STATIC;
+                WizNet.IP_METHOD = WizNet.ObtainIPMethod.Static;
                 WizNet.LOCAL_IP_ADDRESS = txtIP.Text;
                 WizNet.SUBNET_MASK = txtSubnet.Text;
                 WizNet.GATEWAY = txtGateway.Text;
@@ -2391,7 +2393,7 @@ namespace GARDETRA
                 return;
             }
             // apply network settings
-            WizNet.IP_METHOD = WizNet.ObtainIPMethod.DCHP;
+            WizNet.IP_METHOD = WizNet.ObtainIPMethod.DHCP;
             radioDHCP.Checked = true;
             WizNet.REMOTE_HOST = iPHost.ToString();
             WizNet.REMOTE_PORT = 55555;
@@ -2473,7 +2475,7 @@ namespace GARDETRA
             buff.CopyTo(data, 2);
 
             byte[] cmdData = DataEEPROM.cmdInfoWrite(16, ref data);
-            byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            byte[] snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
 
@@ -2489,7 +2491,7 @@ namespace GARDETRA
             buff.CopyTo(data, 6);
 
             cmdData = DataEEPROM.cmdInfoWrite(17, ref data);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             data = new byte[32];
@@ -2500,12 +2502,12 @@ namespace GARDETRA
             buff.CopyTo(data, 2);
 
             cmdData = DataEEPROM.cmdInfoWrite(18, ref data);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             // The interface is reset after all three blocks are written.
-            cmdData = MicroCommands.cmdInterfaceReset();
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdInterfaceReset();
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             prevAppState = appState;
@@ -2533,24 +2535,24 @@ namespace GARDETRA
             byte[] snpData;
             if (sng.ReadPointerEthernet < sng.InfoSize)
             {
-                cmdData = MicroCommands.cmdSetGetETHPointer(32);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdSetGetETHPointer(32);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             if (sng.ReadPointerUSB < sng.InfoSize)
             {
-                cmdData = MicroCommands.cmdSetGetUSBPointer(32);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdSetGetUSBPointer(32);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             if (sng.WritePointer < sng.InfoSize)
             {
-                cmdData = MicroCommands.cmdSetPutPointer(32);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                cmdData = uP.cmdSetPutPointer(32);
+                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
-            cmdData = MicroCommands.cmdDataEEPROMReadInfo();
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdDataEEPROMReadInfo();
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
         }
         /// <summary>
@@ -2620,20 +2622,20 @@ namespace GARDETRA
                                 byte[] cmdData;
                                 byte[] snpData;
 
-                                cmdData = MicroCommands.cmdSetInfonPages(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetInfonPages(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetPutPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetPutPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetGetETHPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetGetETHPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetGetUSBPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetGetUSBPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
                                 System.Threading.Thread.Sleep(1000);
                             }
@@ -2657,20 +2659,20 @@ namespace GARDETRA
                                 byte[] cmdData;
                                 byte[] snpData;
 
-                                cmdData = MicroCommands.cmdSetInfonPages(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetInfonPages(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetPutPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetPutPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetGetETHPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetGetETHPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
 
-                                cmdData = MicroCommands.cmdSetGetUSBPointer(32);
-                                snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                                cmdData = uP.cmdSetGetUSBPointer(32);
+                                snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                                 USBSend(snpData);
                                 System.Threading.Thread.Sleep(1000);
                             }
@@ -2706,22 +2708,22 @@ namespace GARDETRA
         /// </summary>
         private void btnToolsResetPointers_Click(object sender, EventArgs e)
         {
-            byte[] cmdData = MicroCommands.cmdSetInfonPages(32);
-            byte[] snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            byte[] cmdData = uP.cmdSetInfonPages(32);
+            byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
-            cmdData = MicroCommands.cmdSetPutPointer(32);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdSetPutPointer(32);
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
-            cmdData = MicroCommands.cmdSetGetETHPointer(32);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdSetGetETHPointer(32);
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
-            cmdData = MicroCommands.cmdSetGetUSBPointer(32);
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdSetGetUSBPointer(32);
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
             // read info
-            cmdData = MicroCommands.cmdDataEEPROMReadInfo();
-            snpData = SnpProtocol.packing(SnpProtocol.Address.USBHost, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+            cmdData = uP.cmdDataEEPROMReadInfo();
+            snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
         }
@@ -2749,14 +2751,14 @@ namespace GARDETRA
             if (memoryDumpPointer < sng.InfoSize)
             {
                 cmdData = DataEEPROM.cmdInfoRead(memoryDumpPointer);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
 
             }
             else if (memoryDumpPointer < 65535)
             {
                 cmdData = DataEEPROM.cmdDataRead(memoryDumpPointer);
-                snpData = SnpProtocol.packing(SnpProtocol.Address.USBMini, SnpProtocol.Address.OBIS, (byte)SnpProtocol.Type.Command, ref cmdData);
+                snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                 USBSend(snpData);
             }
             else

@@ -450,7 +450,8 @@ namespace GARDETRA
         public enum DataModeObjects : byte
         {
             USB = 0x01,
-            Ethernet
+            Ethernet,
+            RF
         }
 
         public enum DataMode : byte
@@ -459,7 +460,9 @@ namespace GARDETRA
             Data = 0x01,
             Error = 0x02,
             DataError = 0x03,
-            AllCommunication = 0x04
+            AllCommunication = 0x04,
+            OBIS,
+            SNP
         }
 
         public enum ResetMode : byte 
