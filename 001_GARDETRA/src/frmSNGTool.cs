@@ -418,6 +418,10 @@ namespace GARDETRA
         {
             // Load Custom Font
             loadFont();
+            // Mono's grid cannot format an Icon value for an image column, so it gets the icon's bitmap.
+            DataGridViewCellFormattingEventHandler iconAsImage = (s, e) => { if (Type.GetType("Mono.Runtime") != null && e.Value is Icon) { e.Value = ((Icon)e.Value).ToBitmap(); e.FormattingApplied = true; } };
+            gridNewSensors.CellFormatting += iconAsImage;
+            gridSensorCheck.CellFormatting += iconAsImage;
 
             //Window Title and Header Title
             this.Text = "SNG Tool v3.2.0";

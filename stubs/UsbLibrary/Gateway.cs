@@ -2,6 +2,7 @@
 // the program sends, keeps what is written to it in a state file beside its settings file, and
 // sends what the sensors named in its settings file would send. Its settings file is named by the
 // environment variable SNG_GATEWAY, else gateway.txt in the program's folder; no file, no gateway.
+// Like a real device it keeps running when the window it was plugged into closes.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -69,7 +70,7 @@ namespace UsbLibrary
         private Dictionary<string, string> module;
 
         // running
-        private readonly BlockingCollection<byte[]> inbox = new BlockingCollection<byte[]>();
+        private readonly BlockingCollection<object> inbox = new BlockingCollection<object>();
         private readonly List<KeyValuePair<DateTime, Action>> timers = new List<KeyValuePair<DateTime, Action>>();
         private UsbHidPort port;
         private bool present;
@@ -77,14 +78,29 @@ namespace UsbLibrary
         private int pairingRun;
         private int liveRun;
 
+        private static readonly Dictionary<string, Gateway> devices = new Dictionary<string, Gateway>();
+
+        /// <summary>
+        /// The gateway the settings file describes; one device for each file.
+        /// </summary>
         internal static Gateway Load()
         {
             string path = Environment.GetEnvironmentVariable("SNG_GATEWAY");
             if (string.IsNullOrEmpty(path))
                 path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt");
+            path = Path.GetFullPath(path);
             if (!File.Exists(path))
                 return null;
+            lock (devices)
+            {
+                if (!devices.ContainsKey(path))
+                    devices[path] = Create(path);
+                return devices[path];
+            }
+        }
 
+        private static Gateway Create(string path)
+        {
             Gateway g = new Gateway();
             foreach (KeyValuePair<string, string> entry in Entries(path))
             {
@@ -197,8 +213,16 @@ namespace UsbLibrary
             File.WriteAllText(statePath, s.ToString());
         }
 
+        /// <summary>
+        /// Plugs the gateway into a port; the first time, it starts the gateway's thread.
+        /// </summary>
         internal void Start(UsbHidPort port)
         {
+            if (this.port != null)
+            {
+                Send(port);
+                return;
+            }
             this.port = port;
             Thread thread = new Thread(Run);
             thread.IsBackground = true;
@@ -206,25 +230,33 @@ namespace UsbLibrary
         }
 
         /// <summary>
-        /// Called from any thread; the frame is handled in order on the gateway's own thread.
+        /// Called from any thread with a report, or with a port to plug into; both are handled in
+        /// order on the gateway's own thread.
         /// </summary>
-        internal void Send(byte[] report)
+        internal void Send(object item)
         {
-            inbox.Add(report);
+            inbox.Add(item);
         }
 
         /// <summary>
-        /// The gateway's thread: handles the frames sent to it, runs its timed work, and stops when
-        /// the window it was plugged into is gone.
+        /// The gateway's thread: handles what is sent to it and runs its timed work.
         /// </summary>
         private void Run()
         {
             Plug(true);
-            while (!port.Closed)
+            while (true)
             {
-                byte[] report;
-                if (inbox.TryTake(out report, 100) && present)
-                    Handle(report);
+                object item;
+                if (inbox.TryTake(out item, 100))
+                {
+                    if (item is UsbHidPort)
+                    {
+                        port = (UsbHidPort)item;
+                        Plug(true);
+                    }
+                    else if (present)
+                        Handle((byte[])item);
+                }
                 KeyValuePair<DateTime, Action>[] due = timers.Where(t => t.Key <= DateTime.Now).ToArray();
                 foreach (KeyValuePair<DateTime, Action> timer in due)
                 {

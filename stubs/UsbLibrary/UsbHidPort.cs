@@ -96,7 +96,7 @@ namespace UsbLibrary
         internal void Received(byte[] report)
         {
             DataRecievedEventHandler handler = OnDataRecieved;
-            if (handler != null)
+            if (handler != null && !Closed)
                 handler(this, new DataRecievedEventArgs(report));
         }
 
