@@ -70,6 +70,7 @@ namespace GARDETRA.Tests
                 finally
                 {
                     w.Close();
+                    w.boxTimer.Dispose();
                     done.Set();
                 }
             });

@@ -57,5 +57,224 @@ namespace GARDETRA.Tests
                 Assert.True(w.Front("pIdentifySensors"));
             });
         }
+
+        [Fact]
+        public void Job04_IdentifyNeedsLocationDeletesAndSavesNamesReadBackAtRestart()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Pair(2);
+                w.Click("btnSearchContinue");
+                DataGridView grid = w.Get<DataGridView>("gridIdentifySensors");
+                Assert.Equal("00-1E-C0-44-01-01", grid["node", 0].Value);
+                Assert.Equal("2.3", grid["version", 0].Value);
+                Assert.Equal(Sensor.SENSOR_TYPES.Counter_A, grid["sensors", 0].Value);
+                w.Answer("Note", "OK");
+                w.Click("btnIdentifyContinue");
+                Assert.Equal(new[] { "Note" }, w.Boxes);
+                Assert.Equal(Color.Red, w.Get<TextBox>("txtLocationCode").BackColor);
+                Assert.True(w.Front("pIdentifySensors"));
+
+                grid["name", 0].Value = "Kitchen";
+                grid["position", 0].Value = "P7";
+                w.Get<TextBox>("txtLocationCode").Text = "LOC42";
+                grid.GetType().GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(5, 1) });
+                Assert.False(grid.Rows[1].Visible);
+                w.Click("btnIdentifyContinue");
+                Assert.True(w.Front("pAutoNetwork"));
+                w.Pump(500);
+                Assert.DoesNotContain("node 1 =", w.State());
+
+                w.Restart();
+                w.WaitForSensorStep();
+                Assert.False(w.Get<Label>("labelNoSensorsRegistered").Visible);
+                w.Click("btnConnectSensorsNo");
+                Assert.True(w.Front("pIdentifySensors"));
+                grid = w.Get<DataGridView>("gridIdentifySensors");
+                Assert.Equal("Kitchen", grid["name", 0].Value);
+                Assert.Equal("P7", grid["position", 0].Value);
+                Assert.Equal("LOC42", w.Get<TextBox>("txtLocationCode").Text);
+                Assert.False(grid.Rows[1].Visible);
+            });
+        }
+
+        [Fact]
+        public void Job05_NotRegisteringWithoutSensorsGoesToAutoNetworkStep()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnConnectSensorsNo");
+                Assert.True(w.Front("pAutoNetwork"));
+            });
+        }
+
+        [Fact]
+        public void Job06_AutoNetworkNoOrFailureOpensManualStep()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnConnectSensorsNo");
+                w.Click("btnAutoNetworkNo");
+                Assert.True(w.Front("pNetworkSettings"));
+                w.Click("btnBack");
+                Assert.True(w.Front("pAutoNetwork"));
+                // This machine reaches no outside host, so the local address is not found.
+                w.Click("btnAutoNetworkYes");
+                Assert.Equal(new[] { "Note" }, w.Boxes);
+                Assert.True(w.Front("pNetworkSettings"));
+            });
+        }
+
+        [Fact]
+        public void Job07_NetworkSettingsAreWrittenToTheModule()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnConnectSensorsNo");
+                w.Click("btnAutoNetworkNo");
+                Assert.Equal("00:08:DC:1D:5E:01", w.Get<Label>("lblMAC").Text);
+                Assert.Equal("5.1.0", w.Get<Label>("lblVersion").Text);
+                Assert.True(w.Get<RadioButton>("radioStatic").Checked);
+                Assert.Equal("10.1.1.50", w.Get<TextBox>("txtIP").Text);
+                w.Get<RadioButton>("radioDHCP").Checked = true;
+                Assert.False(w.Get<TextBox>("txtIP").Enabled);
+                w.Get<RadioButton>("radioStatic").Checked = true;
+                Assert.True(w.Get<TextBox>("txtDNS").Enabled);
+                w.Get<TextBox>("txtIP").Text = "10.1.1.77";
+                w.Get<TextBox>("txtSensorServerHost").Text = "server.test";
+                w.Get<TextBox>("txtSensorServerPort").Text = "4000";
+                w.Click("btnNetworkSettingsContinue");
+                w.WaitFor(() => w.Front("pSummary"), "the summary", 60);
+                Assert.Equal("10.1.1.77", w.Summary("IP Address"));
+                string state = w.State();
+                Assert.Contains("module LI = 10.1.1.77", state);
+                Assert.Contains("module RH = server.test", state);
+                Assert.Contains("module RP = 4000", state);
+                Assert.Contains("module IM = 0", state);
+                Assert.Contains("module OP = 0", state);
+            });
+        }
+
+        [Fact]
+        public void Job08_MobileSettingsAskForBlanksAndAreReadBack()
+        {
+            Window.Test(Window.Mobile, w =>
+            {
+                w.WaitForSensorStep();
+                Assert.Equal("SNG3G v2.5.1 Connected", w.Get<Label>("lblHeaderTitle").Text);
+                w.Click("btnConnectSensorsNo");
+                Assert.True(w.Front("pMobileNetwork"));
+                w.Answer("Continue?", "No");
+                w.Click("btnMobileSettingsContinue");
+                Assert.Equal(new[] { "Continue?" }, w.Boxes);
+                Assert.Equal(Color.Red, w.Get<TextBox>("txtMobileAPN").BackColor);
+                Assert.True(w.Front("pMobileNetwork"));
+
+                w.Get<TextBox>("txtMobileAPN").Text = "internet.test";
+                w.Get<TextBox>("txtMobilePin").Text = "1234";
+                w.Get<TextBox>("txtMobileSensorServerHost1").Text = "server.test";
+                w.Get<TextBox>("txtMobileSensorServerPort1").Text = "55555";
+                w.Click("btnMobileSettingsContinue");
+                Assert.True(w.Front("pSummary"));
+
+                w.Restart();
+                w.WaitForSensorStep();
+                w.Click("btnSummary");
+                Assert.StartsWith("internet.test", w.Summary("Mobile APN"));
+                Assert.Equal("1234", w.Summary("Mobile SIM Pin"));
+                Assert.StartsWith("server.test", w.Summary("SensorServer Host"));
+                Assert.Equal("55555", w.Summary("SensorServer Port"));
+            });
+        }
+
+        [Fact]
+        public void Job09_SummaryListsGatewayAndActiveNodes()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Pair(2);
+                w.Click("btnSummary");
+                Assert.Equal("Refresh", w.Get<Button>("btnSummary").Text);
+                Assert.Equal("1.6.0", w.Summary("SNG Version"));
+                Assert.Equal("1024 Bytes", w.Summary("SNG Info size"));
+                Assert.Equal("00-1E-C0-44-01-02", w.Summary("Node 1: Hardware ID"));
+                Assert.Equal("2.1", w.Summary("Node 1: Version"));
+                Assert.Equal("Counter_A, Counter_B, ", w.Summary("Node 0: Sensor Types"));
+                Assert.Equal("__LOC__", w.Summary("Node 0: Location Code"));
+                Assert.Null(w.Summary("Node 2: Hardware ID"));
+            });
+        }
+
+        [Fact]
+        public void Job10_LiveDataShowsDecodedReadings()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Pair(2);
+                w.Click("btnSummary");
+                w.Click("btnLiveData");
+                Assert.True(w.Front("pSensorCheck"));
+                DataGridView grid = w.Get<DataGridView>("gridSensorCheck");
+                w.WaitFor(() => grid.Rows.Count >= 2, "two live data rows");
+                string[] readings = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["data"].Value).ToArray();
+                Assert.Contains("Counter A: 1234" + System.Environment.NewLine + "Counter B: 56", readings);
+                Assert.Contains("Contact : 1 - 0", readings);
+                Assert.Equal("Sensor0", grid["sensor", readings.ToList().IndexOf("Counter A: 1234" + System.Environment.NewLine + "Counter B: 56")].Value);
+                w.Click("btnSensorCheckContinue");
+                Assert.True(w.Front("pSummary"));
+            });
+        }
+
+        [Fact]
+        public void Job11_BackReturnsToThePreviousStep()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnSummary");
+                Assert.True(w.Front("pSummary"));
+                w.Click("btnBack");
+                Assert.True(w.Front("pSensor"));
+            });
+        }
+
+        [Fact]
+        public void Job12_ToolsPanelShowsAndHides()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnShowTools");
+                Assert.True(w.Front("pTools"));
+                w.Click("btnHideTools");
+                Assert.False(w.Get<Panel>("pTools").Visible);
+            });
+        }
+
+        [Fact]
+        public void Job13_ResetPointersSetsThemTo32()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnSummary");
+                Assert.Equal("0x0190 - 400", w.Summary("SNG write pointer"));
+                w.Click("btnShowTools");
+                w.Click("btnToolsResetPointers");
+                w.Pump(500);
+                w.Click("btnSummary");
+                Assert.Equal("0x0020 - 32", w.Summary("SNG write pointer"));
+                Assert.Equal("0x0020 - 32", w.Summary("SNG Ethernet read pointer"));
+                Assert.Equal("0x0020 - 32", w.Summary("SNG USB read pointer"));
+                Assert.Contains("pointers = 32 32 32 32", w.State());
+            }, "pointers = 400 300 32 200\n");
+        }
     }
 }
