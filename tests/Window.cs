@@ -167,18 +167,15 @@ namespace GARDETRA.Tests
             {
                 if (DateTime.Now > end)
                     throw new TimeoutException("Waited " + seconds + " s for " + what + "; message boxes: " + string.Join(", ", Boxes));
-                Pump(20);
+                Application.DoEvents();
+                Thread.Sleep(1);
             }
         }
 
         public void Pump(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            } while (DateTime.Now < end);
+            WaitFor(() => DateTime.Now >= end, "time", milliseconds / 1000 + 1);
         }
 
         /// <summary>

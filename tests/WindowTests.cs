@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -275,6 +276,100 @@ namespace GARDETRA.Tests
                 Assert.Equal("0x0020 - 32", w.Summary("SNG USB read pointer"));
                 Assert.Contains("pointers = 32 32 32 32", w.State());
             }, "pointers = 400 300 32 200\n");
+        }
+
+        [Fact]
+        public void Job14_SaveMemoryWritesEveryPageToTheDumpFile()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                string folder = System.Environment.CurrentDirectory;
+                System.Environment.CurrentDirectory = w.Folder;
+                try
+                {
+                    w.Click("btnShowTools");
+                    w.Click("btnSaveMemory");
+                    Assert.True(w.Front("pInit"));
+                    w.WaitFor(() => w.Get<Button>("btnSummary").Visible, "the end of the memory dump", 300);
+                }
+                finally
+                {
+                    System.Environment.CurrentDirectory = folder;
+                }
+                byte[] dump = File.ReadAllBytes(Path.Combine(w.Folder, "00-04-A3-5E-10-01.SNG"));
+                Assert.Equal(65535 * 35, dump.Length);
+                Assert.Equal(new byte[] { 0x01, 31, 0, 0xFF }, dump.Skip(31 * 35).Take(4));
+                Assert.Equal(new byte[] { 0x03, 32, 0, 0xFF }, dump.Skip(32 * 35).Take(4));
+            }, "data 32 = " + new string('F', 64) + "\n");
+        }
+
+        [Fact]
+        public void Job15_FirmwareUpdateOf156ResetsPointersAndRunsTheFlasher()
+        {
+            Window.Test(Window.Ethernet.Replace("1.6.0", "1.5.6"), w =>
+            {
+                w.Answer("Firmware update", "Yes");
+                w.WaitFor(() => w.Boxes.Count == 2, "the update question");
+                w.Answer("Firmware update", "No");
+                w.WaitFor(() => w.State().Contains("pointers = 32 32 32 32"), "the pointers set to 32");
+                // The gateway restarts into programmer mode, comes back after the flasher and is read again.
+                w.WaitFor(() => w.Front("pIdle"), "the gateway's restart");
+                w.WaitForSensorStep();
+                Assert.Equal(4, w.Boxes.Count);
+            }, "pointers = 400 300 32 200\n");
+        }
+
+        [Fact]
+        public void Job16_FactoryResetClearsNodesAndInfoBlocks()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Pair(2);
+                Assert.Contains("node 0 =", w.State());
+                w.Click("btnShowTools");
+                w.Answer("Factory Reset", "Yes");
+                w.Click("btnToolsFactoryReset");
+                w.WaitFor(() => w.Front("pIdle"), "the gateway's restart");
+                w.WaitForSensorStep();
+                Assert.True(w.Get<Label>("labelNoSensorsRegistered").Visible);
+                string state = w.State();
+                Assert.DoesNotContain("node ", state);
+                Assert.Contains("info 0 = " + new string('F', 64), state);
+                Assert.Contains("info 31 = " + new string('F', 64), state);
+            });
+        }
+
+        [Fact]
+        public void Job17_UnpluggedGatewayShowsIdlePanelUntilItIsBack()
+        {
+            Window.Test(Window.Mobile, w =>
+            {
+                w.WaitForSensorStep();
+                w.Answer("Factory Reset", "Yes");
+                w.Click("btnFactoryReset");
+                w.WaitFor(() => w.Front("pIdle"), "the idle panel");
+                Assert.False(w.Get<Button>("btnSummary").Visible);
+                Assert.False(w.Get<Button>("btnShowTools").Visible);
+                Assert.Equal("SNG Tool", w.Get<Label>("lblHeaderTitle").Text);
+                w.WaitForSensorStep();
+                Assert.True(w.Get<Button>("btnSummary").Visible);
+            });
+        }
+
+        [Fact]
+        public void Job18_ClosingSwitchesPairingOff()
+        {
+            Window.Test(Window.Ethernet, w =>
+            {
+                w.WaitForSensorStep();
+                w.Click("btnConnectSensorsYes");
+                w.Click("btnExit");
+                Assert.True(w.Form.IsDisposed);
+                w.Pump(3500);
+                Assert.DoesNotContain("node ", w.State());
+            });
         }
     }
 }

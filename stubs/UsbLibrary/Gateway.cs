@@ -210,7 +210,12 @@ namespace UsbLibrary
                 s.AppendLine("data " + page.Key + " = " + Hex(page.Value));
             foreach (KeyValuePair<string, string> value in module)
                 s.AppendLine("module " + value.Key + " = " + value.Value);
-            File.WriteAllText(statePath, s.ToString());
+            // written whole, then put in place, so that a reader never sees half of it
+            File.WriteAllText(statePath + ".new", s.ToString());
+            if (File.Exists(statePath))
+                File.Replace(statePath + ".new", statePath, null);
+            else
+                File.Move(statePath + ".new", statePath);
         }
 
         /// <summary>
