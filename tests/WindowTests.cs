@@ -21,6 +21,7 @@ namespace GARDETRA.Tests
                 Assert.True(w.Front("pIdle"));
                 Assert.Equal("Please connect the SNG to the USB port", w.Get<Label>("label19").Text);
                 Assert.Equal(12F, w.Get<Label>("labelRegisterSensors").Font.Size);
+                Assert.Equal(new byte[] { 0, 1, 0, 0 }, Properties.Resources.Montserrat_Regular.Take(4)); // a TrueType font
             });
         }
 
