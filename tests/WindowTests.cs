@@ -53,6 +53,9 @@ namespace GARDETRA.Tests
                 Assert.Equal("Sensor1", grid["name", 1].Value);
                 Assert.Equal(Color.White, grid.Rows[0].DefaultCellStyle.BackColor);
                 Assert.Equal(Color.GreenYellow, grid.Rows[1].DefaultCellStyle.BackColor);
+                // Mono draws a cell's text only where the row, less its 4 px of border and margin, holds the font.
+                if (System.Type.GetType("Mono.Runtime") != null)
+                    Assert.True(grid.Rows[0].Height >= grid.DefaultCellStyle.Font.Height + 4 + grid.DefaultCellStyle.Padding.Vertical);
                 Assert.Contains("node 1 = 001EC0440102", w.State());
                 Assert.Contains("5F5F4C4F435F5F", w.State()); // "__LOC__" in the info blocks
                 w.Click("btnSearchContinue");

@@ -458,6 +458,8 @@ namespace GARDETRA
             // stay visible.
             gridNewSensors.SelectionChanged += new EventHandler(gridNewSensors_SelectionChanged);
             gridNewSensors.RowHeadersVisible = false;
+            // Mono draws no cell text that does not fit the row, so its rows fit the 12 pt font.
+            if (Type.GetType("Mono.Runtime") != null) gridNewSensors.RowTemplate.Height = 26;
 
             gridNewSensors.Rows.Add(10);
 
