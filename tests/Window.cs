@@ -168,7 +168,7 @@ namespace GARDETRA.Tests
                 if (DateTime.Now > end)
                     throw new TimeoutException("Waited " + seconds + " s for " + what + "; message boxes: " + string.Join(", ", Boxes));
                 Application.DoEvents();
-                Thread.Sleep(1);
+                Thread.Sleep(0);
             }
         }
 
