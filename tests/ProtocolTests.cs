@@ -287,6 +287,7 @@ namespace GARDETRA.Tests
             Assert.Empty(sng.Nodes); // the field is set without adding slots
 
             sng.MaxNodes = 3;
+            sng.MaxNodes = 3; // set again: the slots are made anew
             Assert.Equal(3, sng.Nodes.Count);
             Assert.False(sng.ActiveNodes);
             Node node = (Node)sng.Nodes[2];

@@ -152,6 +152,12 @@ namespace GARDETRA.Tests
                 Assert.True(w.Get<TextBox>("txtDNS").Enabled);
                 w.Get<TextBox>("txtIP").Text = "10.1.1.77";
                 w.Get<TextBox>("txtSensorServerHost").Text = "server.test";
+                w.Get<TextBox>("txtSensorServerPort").Text = "40a";
+                w.Answer("Note", "OK");
+                w.Click("btnNetworkSettingsContinue");
+                Assert.Equal(new[] { "Note" }, w.Boxes);
+                Assert.Equal(Color.Red, w.Get<TextBox>("txtSensorServerPort").BackColor);
+                Assert.True(w.Front("pNetworkSettings"));
                 w.Get<TextBox>("txtSensorServerPort").Text = "4000";
                 w.Click("btnNetworkSettingsContinue");
                 w.WaitFor(() => w.Front("pSummary"), "the summary", 60);
@@ -162,6 +168,15 @@ namespace GARDETRA.Tests
                 Assert.Contains("module RP = 4000", state);
                 Assert.Contains("module IM = 0", state);
                 Assert.Contains("module OP = 0", state);
+
+                // Saved again after going round the steps: every setting is written again.
+                w.Click("btnShowTools");
+                w.Click("btnFirmwareUpgrade");
+                w.Click("btnConnectSensorsNo");
+                w.Click("btnAutoNetworkNo");
+                w.Get<TextBox>("txtSensorServerPort").Text = "4001";
+                w.Click("btnNetworkSettingsContinue");
+                w.WaitFor(() => w.State().Contains("module RP = 4001"), "the port written again", 60);
             });
         }
 
@@ -175,9 +190,11 @@ namespace GARDETRA.Tests
                 w.Click("btnConnectSensorsNo");
                 Assert.True(w.Front("pMobileNetwork"));
                 w.Answer("Continue?", "No");
+                w.Get<TextBox>("txtMobileSensorServerPort1").Text = "5a";
                 w.Click("btnMobileSettingsContinue");
                 Assert.Equal(new[] { "Continue?" }, w.Boxes);
                 Assert.Equal(Color.Red, w.Get<TextBox>("txtMobileAPN").BackColor);
+                Assert.Equal(Color.Red, w.Get<TextBox>("txtMobileSensorServerPort1").BackColor);
                 Assert.True(w.Front("pMobileNetwork"));
 
                 w.Get<TextBox>("txtMobileAPN").Text = "internet.test";
@@ -322,6 +339,9 @@ namespace GARDETRA.Tests
                 w.WaitForSensorStep();
                 Assert.Equal(4, w.Boxes.Count);
             }, "pointers = 400 300 32 200\n");
+            // Newer than the thresholds (1.6.0 Ethernet, 2.5.1 mobile) with a lower minor number: no update offered.
+            Window.Test(Window.Ethernet.Replace("1.6.0", "2.0.0"), w => { w.WaitForSensorStep(); Assert.Empty(w.Boxes); });
+            Window.Test(Window.Mobile.Replace("2.5.1", "3.0.0"), w => { w.WaitForSensorStep(); Assert.Empty(w.Boxes); });
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace GARDETRA
 		private string _SIMPIN = "";
 
 		/// <summary>
-		/// Nothing in this class changes this count, so FreeNodes stays at 10 whatever MaxNodes is.
+		/// Counted by FreeNodes: MaxNodes less the active nodes.
 		/// </summary>
 		private byte	FREE_NODES = 10;
 
@@ -160,9 +160,8 @@ namespace GARDETRA
 			{
 				this.MAX_NODES		= value;
 
-				// Each set appends MAX_NODES inactive slots indexed from 0 without clearing the
-				// list, so setting it twice gives duplicate indexes, e.g. 10 then 10 leaves 20
-				// nodes.
+				// Each set makes the list anew with MAX_NODES inactive slots indexed from 0.
+				NODES.Clear();
 				for(int i = 0; i < MAX_NODES; i ++)
 				{
 					Node n = new Node((byte) i);
@@ -224,6 +223,12 @@ namespace GARDETRA
 		{
 			get
 			{
+				FREE_NODES = MAX_NODES;
+				foreach(Node n in Nodes)
+				{
+					if(n.Active)
+						FREE_NODES--;
+				}
 				return FREE_NODES;
 			}
 		}

@@ -46,15 +46,16 @@ namespace GARDETRA
 
             uint cFonts = 0;
 
-            PrivateFontCollection privateFontCollection = new PrivateFontCollection();
+            privateFontCollection = new PrivateFontCollection();
 
             // The font is registered with GDI as well as with the private collection, so controls
             // that render through GDI can also find it.
             AddFontMemResourceEx(ip, (uint)fontArray.Length, IntPtr.Zero, ref cFonts);
             privateFontCollection.AddMemoryFont(ip, GARDETRA.Properties.Resources.Montserrat_Regular.Length);
 
-            // The unmanaged copy is released as soon as both registrations have been made.
-            Marshal.FreeCoTaskMem(ip);
+            // The private collection reads the font from the unmanaged copy while it is used, so
+            // the copy is released with the window.
+            fontMemory = ip;
 
             // Only the first family of the collection is used. The resource holds one font.
             fontFamily = privateFontCollection.Families[0];
@@ -97,9 +98,8 @@ namespace GARDETRA
         #endregion
 
         /// <summary>
-        /// One-shot timer that delays the first requests after the gateway arrives. It is a
-        /// System.Timers.Timer without a synchronizing object, so Elapsed runs on a thread-pool
-        /// thread.
+        /// One-shot timer that delays the first requests after the gateway arrives. The window is
+        /// its synchronizing object, so Elapsed runs on the UI thread like the reply handler.
         /// </summary>
         private System.Timers.Timer StartupTimeOut = new System.Timers.Timer();
         public UsbHidPort usb = new UsbHidPort();
@@ -116,6 +116,8 @@ namespace GARDETRA
                                                 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF};
 
         private System.Drawing.FontFamily fontFamily;
+        private PrivateFontCollection privateFontCollection;
+        private IntPtr fontMemory;
         /// <summary>
         /// appState is the current wizard step. prevAppState is the step that the Back button and
         /// the memory dump return to.
@@ -332,6 +334,7 @@ namespace GARDETRA
             usb.OnSpecifiedDeviceArrived += new System.EventHandler(this.usb_OnSpecifiedDeviceArrived);
 
             StartupTimeOut.Elapsed += new ElapsedEventHandler(StartupTimeOut_Elapsed);            
+            StartupTimeOut.SynchronizingObject = this;
 
             InitializeComponent();
 
@@ -1877,7 +1880,7 @@ namespace GARDETRA
                 byte[] EMPTY_PAGE = new byte[] {0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 
                                                 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,
                                                 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,
-                                                0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF};
+                                                0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF};
                 for (ushort i = 0; i < 32; i++)
                 {   // Clear datalog blocks
                     cmdData = DataEEPROM.cmdInfoWrite(i, ref EMPTY_PAGE);
@@ -2096,10 +2099,19 @@ namespace GARDETRA
         }
         /// <summary>
         /// Copies the network form into the WizNet settings and starts the WriteWNEthernet
-        /// sequence. The port text must parse as a number from 0 to 65535.
+        /// sequence from its first step. A port that is not a number from 0 to 65535 turns red
+        /// and nothing is written.
         /// </summary>
         private void SaveNetworkSettings()
         {
+            ushort port;
+            if (!ushort.TryParse(txtSensorServerPort.Text, out port))
+            {
+                txtSensorServerPort.BackColor = Color.Red;
+                MessageBox.Show("Please enter the port as a number from 0 to 65535", "Note", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            txtSensorServerPort.BackColor = Color.White;
             btnShowTools.Hide();
             btnSummary.Hide();
             pInit.BringToFront();
@@ -2108,7 +2120,7 @@ namespace GARDETRA
             labelInitTitle.Text = "";
 
             WizNet.REMOTE_HOST = txtSensorServerHost.Text;
-            WizNet.REMOTE_PORT = ushort.Parse(txtSensorServerPort.Text);
+            WizNet.REMOTE_PORT = port;
             if (radioDHCP.Checked)
             {
                 WizNet.IP_METHOD = WizNet.ObtainIPMethod.DHCP;
@@ -2128,6 +2140,7 @@ namespace GARDETRA
 
             prevAppState = appState;
             appState = APP_STATES.WriteWNEthernet;
+            WizNetState = WIZNET_STATES.Idle;
             progressInit.Value = 0;
             SNGRequests();
         }
@@ -2195,6 +2208,7 @@ namespace GARDETRA
                         {
                             readings += " - 0x" + node.LAST_DATA[16].ToString("X2");
                         }
+                        readings += Environment.NewLine;
                         break;
                     case Sensor.SENSOR_TYPES.Contact:
                         readings += "Contact : " + node.LAST_DATA[16];
@@ -2392,6 +2406,7 @@ namespace GARDETRA
             }
             catch (SocketException) 
             {
+                test.Close();
                 MessageBox.Show("The SNG Tool is unable to connect your PELMERIX Server\r\nPlease setup the network settings manually", "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 prevAppState = appState;
                 appState = APP_STATES.NetworkSettings;
@@ -2410,8 +2425,8 @@ namespace GARDETRA
             SaveNetworkSettings();
         }
         /// <summary>
-        /// Empty APN, port or host fields are flagged red. The user may still continue with them
-        /// blank after confirming. The PIN is stored without any check.
+        /// Empty APN or host fields, and a port that is not a number, are flagged red. The user may
+        /// still continue with them blank after confirming. The PIN is stored without any check.
         /// </summary>
         private void btnMobileSettingsContinue_Click(object sender, EventArgs e)
         {
@@ -2429,7 +2444,8 @@ namespace GARDETRA
                 sng.APN = txtMobileAPN.Text;
             }
 
-            if (txtMobileSensorServerPort1.Text == "")
+            ushort port;
+            if (!ushort.TryParse(txtMobileSensorServerPort1.Text, out port))
             {
                 validated = false;
                 txtMobileSensorServerPort1.BackColor = Color.Red;
@@ -2437,7 +2453,7 @@ namespace GARDETRA
             else
             {
                 txtMobileSensorServerPort1.BackColor = Color.White;
-                sng.SensorServerPort = ushort.Parse(txtMobileSensorServerPort1.Text);
+                sng.SensorServerPort = port;
             }
 
             if (txtMobileSensorServerHost1.Text == "")
@@ -2562,7 +2578,7 @@ namespace GARDETRA
             USBSend(snpData);
         }
         /// <summary>
-        /// Runs pointerCheck, then offers a firmware update when a version component is below the
+        /// Runs pointerCheck, then offers a firmware update when the version is below the
         /// threshold for this interface and RF band. If the user accepts, the gateway enters
         /// programmer mode and the matching flasher from the working folder runs while the UI waits
         /// for it. Otherwise the wizard starts at WizardInit.
@@ -2578,9 +2594,8 @@ namespace GARDETRA
             {
                 if (sng.RFType == SensorNetworkGateway.RF_TYPES.MRF868Mhz)
                 {
-                    // The version is compared one component at a time, each against its own
-                    // threshold.
-                    if (sng.Version[0] < 2 || sng.Version[1] < 5 || sng.Version[2] < 1)     // upgrade needed
+                    // The version is compared as a whole, major first, against the threshold.
+                    if (new Version(sng.Version[0], sng.Version[1], sng.Version[2]) < new Version(2, 5, 1))     // upgrade needed
                     {
                         DialogResult dialogResult = MessageBox.Show("Do you want to upgrade the SNG firmware", "Firmware update", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
@@ -2597,7 +2612,7 @@ namespace GARDETRA
                 }
                 else if (sng.RFType == SensorNetworkGateway.RF_TYPES.MRF915Mhz)
                 {
-                    if (sng.Version[0] < 2 || sng.Version[1] < 5 || sng.Version[2] < 1)     // upgrade needed
+                    if (new Version(sng.Version[0], sng.Version[1], sng.Version[2]) < new Version(2, 5, 1))     // upgrade needed
                     {
                         DialogResult dialogResult = MessageBox.Show("Do you want to upgrade the SNG firmware", "Firmware update", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
@@ -2615,7 +2630,7 @@ namespace GARDETRA
             {
                 if (sng.RFType == SensorNetworkGateway.RF_TYPES.MRF868Mhz)
                 {
-                    if (sng.Version[0] < 1 || sng.Version[1] < 6 || sng.Version[2] < 0)     // upgrade needed
+                    if (new Version(sng.Version[0], sng.Version[1], sng.Version[2]) < new Version(1, 6, 0))     // upgrade needed
                     {
                         DialogResult dialogResult = MessageBox.Show("Do you want to upgrade the SNG firmware", "Firmware update", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
@@ -2655,7 +2670,7 @@ namespace GARDETRA
                 }
                 else if (sng.RFType == SensorNetworkGateway.RF_TYPES.MRF915Mhz)
                 {
-                    if (sng.Version[0] < 1 || sng.Version[1] < 6 || sng.Version[2] < 0)     // upgrade needed
+                    if (new Version(sng.Version[0], sng.Version[1], sng.Version[2]) < new Version(1, 6, 0))     // upgrade needed
                     {
                         DialogResult dialogResult = MessageBox.Show("Do you want to upgrade the SNG firmware", "Firmware update", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
@@ -2829,6 +2844,11 @@ namespace GARDETRA
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && privateFontCollection != null)
+            {
+                privateFontCollection.Dispose();
+                Marshal.FreeCoTaskMem(fontMemory);
+            }
         }
 
         #region Windows Form Designer generated code
