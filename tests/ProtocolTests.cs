@@ -160,6 +160,11 @@ namespace GARDETRA.Tests
             Assert.Equal("P7", parsed.PositionCode);
             Assert.Equal("LOC42", parsed.LocationCode);
 
+            parsed.Sensors = null; // read from a page with no sensors, then written back
+            cmd = DataEEPROM.cmdInfoWrite(parsed);
+            cmd[0] = 0x01;
+            Assert.Null(((DataEEPROM.SensorInfoBlock)DataEEPROM.parseInfoData(ref cmd).data).Sensors);
+
             block.SensorName = "NineChars";
             Assert.Throws<ArgumentOutOfRangeException>(() => DataEEPROM.cmdInfoWrite(block));
 
@@ -183,7 +188,7 @@ namespace GARDETRA.Tests
             ushort address = 0;
             Assert.Equal(Enumerable.Range(0, 32).Select(i => (byte)i), DataEEPROM.getInfoRead(ref reply, ref address));
             Assert.Equal(5, address);
-            Assert.Equal(0x00, DataEEPROM.getDataRead(ref reply, ref address)[0]); // copied from offset 2
+            Assert.Equal(Enumerable.Range(0, 32).Select(i => (byte)i), DataEEPROM.getDataRead(ref reply, ref address));
         }
 
         [Fact]
@@ -210,6 +215,7 @@ namespace GARDETRA.Tests
             Assert.Equal("NPabcdefgh\r\n", Encoding.ASCII.GetString(WizNet.cmdConnectionPassword("abcdefghij")));
             Assert.Equal("SV\r\n", Encoding.ASCII.GetString(WizNet.cmdSave()));
             Assert.Equal("RT\r\n", Encoding.ASCII.GetString(WizNet.cmdReboot()));
+            Assert.Equal("SS1B02FF\r\n", Encoding.ASCII.GetString(WizNet.cmdSoftwareTrigger(0x1B, 0x02, 0xFF)));
         }
 
         [Fact]

@@ -1085,6 +1085,7 @@ namespace GARDETRA
                                 String st = Encoding.ASCII.GetString(dataFrame.Data);
 
                                 String commandString = st.Trim().Substring(0, 2);
+                                dataFrame.Data = Encoding.ASCII.GetBytes(st.TrimStart());
                                 progressInit.Increment(1);
 
                                 switch (commandString)

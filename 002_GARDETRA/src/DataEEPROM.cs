@@ -154,7 +154,12 @@ namespace GARDETRA
             byte[] pagedata = new byte[32];
             pagedata[0] = 0x00; // Info set
             pagedata[1] = sensorInfo.index; // Index
-            Array.Copy(sensorInfo.Sensors, 0, pagedata, 2, sensorInfo.Sensors.Length);
+            // Unused sensor slots hold 0xFF, so a block read back with fewer sensors or none
+            // (Sensors null) is written as it was read.
+            for(int i=2;i<7;i++)
+                pagedata[i] = 0xFF;
+            if(sensorInfo.Sensors != null)
+                Array.Copy(sensorInfo.Sensors, 0, pagedata, 2, sensorInfo.Sensors.Length);
 
             pagedata[7] = sensorInfo.NodeVersion;
 
@@ -205,14 +210,13 @@ namespace GARDETRA
         }
 
         /// <summary>
-        /// The page is copied from offset 2, which overlaps the high address byte, unlike
-        /// getInfoRead, which copies from offset 3.
+        /// Expects the reply as command, address at 1 and 2, then 32 page bytes from offset 3.
         /// </summary>
         public static byte[] getDataRead(ref byte[] data, ref UInt16 Address) 
         {
             Address = BitConverter.ToUInt16(data, 1);
             byte[] pagedata = new byte[32];
-            Array.Copy(data, 2, pagedata, 0, 32);
+            Array.Copy(data, 3, pagedata, 0, 32);
             return pagedata;
         }
 

@@ -209,6 +209,9 @@ namespace GARDETRA
             // shorter than two characters after trimming throws ArgumentOutOfRangeException
             // instead of returning false.
             string str2 = str.Trim().Substring(0, 2);
+            // The parsers read the code at the start too, so they get the reply without the
+            // leading whitespace.
+            data = Encoding.ASCII.GetBytes(str.TrimStart());
             switch (str2)
             {
                 case "LG":
@@ -1187,12 +1190,12 @@ namespace GARDETRA
         }
 
         /// <summary>
-        /// Each byte is written as uppercase hex with no zero padding. For example, 0x1B, 0x02 and
-        /// 0xFF give "SS1B2FF\r\n", so the value can be three to six characters long.
+        /// Each byte is written as two uppercase hex digits. For example, 0x1B, 0x02 and 0xFF give
+        /// "SS1B02FF\r\n".
         /// </summary>
         public static byte[] cmdSoftwareTrigger(byte b1, byte b2, byte b3)
         {
-            return Encoding.ASCII.GetBytes("SS" + b1.ToString("X") + b2.ToString("X") + b3.ToString("X") + "\r\n");
+            return Encoding.ASCII.GetBytes("SS" + b1.ToString("X2") + b2.ToString("X2") + b3.ToString("X2") + "\r\n");
         }
 
         public static byte[] getSoftwareTrigger(ref byte[] data)
