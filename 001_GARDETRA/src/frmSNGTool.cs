@@ -2848,6 +2848,7 @@ namespace GARDETRA
             if (disposing && privateFontCollection != null)
             {
                 privateFontCollection.Dispose();
+                privateFontCollection = null;
                 Marshal.FreeCoTaskMem(fontMemory);
             }
         }
