@@ -98,8 +98,9 @@ namespace GARDETRA
         #endregion
 
         /// <summary>
-        /// One-shot timer that delays the first requests after the gateway arrives. The window is
-        /// its synchronizing object, so Elapsed runs on the UI thread like the reply handler.
+        /// One-shot timer that delays the first requests after the gateway arrives. It is a
+        /// System.Timers.Timer without a synchronizing object, so Elapsed runs on a thread-pool
+        /// thread.
         /// </summary>
         private System.Timers.Timer StartupTimeOut = new System.Timers.Timer();
         public UsbHidPort usb = new UsbHidPort();
@@ -334,7 +335,6 @@ namespace GARDETRA
             usb.OnSpecifiedDeviceArrived += new System.EventHandler(this.usb_OnSpecifiedDeviceArrived);
 
             StartupTimeOut.Elapsed += new ElapsedEventHandler(StartupTimeOut_Elapsed);            
-            StartupTimeOut.SynchronizingObject = this;
 
             InitializeComponent();
 
