@@ -201,18 +201,18 @@ namespace GARDETRA
         /// </summary>
         public static bool validData(ref byte[] data)
         {
-            bool flag = false;
+            bool recognised = false;
             // Any byte outside ASCII decodes as '?', so a reply with such a byte matches no code
             // and returns false.
-            string str = Encoding.ASCII.GetString(data);
+            string reply = Encoding.ASCII.GetString(data);
             // Leading and trailing whitespace are trimmed before the code is taken. A reply
             // shorter than two characters after trimming throws ArgumentOutOfRangeException
             // instead of returning false.
-            string str2 = str.Trim().Substring(0, 2);
+            string code = reply.Trim().Substring(0, 2);
             // The parsers read the code at the start too, so they get the reply without the
             // leading whitespace.
-            data = Encoding.ASCII.GetBytes(str.TrimStart());
-            switch (str2)
+            data = Encoding.ASCII.GetBytes(reply.TrimStart());
+            switch (code)
             {
                 case "LG":
                     break;
@@ -220,149 +220,149 @@ namespace GARDETRA
                     // Exceptions from the parsers are not caught here. A recognised code with a
                     // malformed value reaches the caller as an exception, not as false.
                     WizNet.MAC = WizNet.getMAC(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "VR":
                     WizNet.VERSION = WizNet.getFWVersion(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "MN":
                     WizNet.MODEL_NAME = WizNet.getModelName(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "ST":
                     WizNet.DEVICE_STATUS = WizNet.getDeviceStatus(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "UN":
                     WizNet.UART_COUNT = WizNet.getUARTPorts(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "ER":
-                    flag = true;
+                    recognised = true;
                     break;
                 case "IM":
                     WizNet.IP_METHOD = WizNet.getObtainIPMethod(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "OP":
                     WizNet.OPERATION_MODE = WizNet.getOperationMode(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "DD":
                     WizNet.DDNS_FLAG = WizNet.getDDNS(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "CP":
                     WizNet.CONNECTION_PASSWORD_FLAG = WizNet.getConnectioPasswordFlag(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "PO":
                     WizNet.DATA_TRANSMISSION_PROTOCOL = WizNet.getDataTransmissionProtocol(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "DG":
                     WizNet.DEBUG_MESSAGE_FLAG = WizNet.getDebugMessageOutput(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "KA":
                     WizNet.KEEP_ALIVE_FLAG = WizNet.getKeepAlive(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "KI":
                     WizNet.TX_KEEP_ALIVE_INTERVAL = WizNet.getTxKeepAliveInterval(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "KE":
                     WizNet.KEEP_ALIVE_ENABLE_INTERVAL = WizNet.getKeepAliveEnableInterval(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "RI":
                     WizNet.RECONNECTION_INTERVAL = WizNet.getReconnectInterval(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "LI":
                     WizNet.LOCAL_IP_ADDRESS = WizNet.getLocalIPAddress(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "SM":
                     WizNet.SUBNET_MASK = WizNet.getSubnetMask(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "GW":
                     WizNet.GATEWAY = WizNet.getGateway(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "DS":
                     WizNet.DNS_SERVER = WizNet.getDNSServer(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "LP":
                     WizNet.LOCAL_PORT = WizNet.getLocalPoort(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "RP":
                     WizNet.REMOTE_PORT = WizNet.getRemotePort(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "RH":
                     WizNet.REMOTE_HOST = WizNet.getRemoteHost(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "BR":
                     WizNet.BAUD_RATE = WizNet.getBaudRate(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "DB":
                     WizNet.DATA_BITS = WizNet.getDataBits(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "PR":
                     WizNet.PARITY = WizNet.getParity(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "SB":
                     WizNet.STOP_BITS = WizNet.getStopBits(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "FL":
                     WizNet.FLOW_CONTROL = WizNet.getFlowControl(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "IT":
                     WizNet.INACTIVITY_TIMER = WizNet.getInactivityTimer(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "PT":
                     WizNet.SERIAL_DATA_PACKING_INTERVAL = WizNet.getSerialDataPackingInterval(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "PS":
                     WizNet.PACKING_SIZE = WizNet.getPackingSize(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "PD":
                     WizNet.PACKING_INDICATOR = WizNet.getPackingIndicator(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "TE":
                     WizNet.SOFTWARE_TRIGGER_FLAG = WizNet.getSoftwareTriggerEnable(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "SS":
                     WizNet.SOFTWARE_TRIGGER = WizNet.getSoftwareTrigger(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "NP":
                     WizNet.CONNECTION_PASSWORD = WizNet.getConnectionPassword(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
                 case "EC":
                     WizNet.SERIAL_ECHO = WizNet.getSerialEcho(ref data);
-                    flag = true;
+                    recognised = true;
                     break;
             }
-            return flag;
+            return recognised;
         }
 
         // Wiznet Utility to set/request IP address and other network settings
