@@ -179,7 +179,7 @@ namespace GARDETRA
             Array.Copy(nametext, 0, pagedata, 24, nametext.Length);
 
             // The index is also used as the page address.
-            byte[] cmd = cmdInfoWrite((UInt16)sensorInfo.index, ref pagedata);
+            byte[] cmd = cmdInfoWrite(sensorInfo.index, ref pagedata);
 
             return cmd;
         }
@@ -194,7 +194,7 @@ namespace GARDETRA
             for(int i=0;i<32;i++)
                 pagedata[i] = 0xFF;
 
-            byte[] cmd = cmdInfoWrite((UInt16)index, ref pagedata);
+            byte[] cmd = cmdInfoWrite(index, ref pagedata);
             return cmd;
         }
 

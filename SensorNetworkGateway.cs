@@ -18,10 +18,10 @@ namespace GARDETRA
 
 		public enum RF_TYPES : byte
 		{
-			Unknown = (byte) 0x00, 
-			MRF24GHz = (byte) 0x24, 
-			MRF868Mhz = (byte) 0x89, 
-			MRF915Mhz = (byte) 0x91
+			Unknown = 0x00, 
+			MRF24GHz = 0x24, 
+			MRF868Mhz = 0x89, 
+			MRF915Mhz = 0x91
 		}
 
 

@@ -766,7 +766,7 @@ namespace GARDETRA
             {
                 try
                 {
-                    this.Invoke(new DataRecievedEventHandler(usb_OnDataRecieved), new object[] { (object)sender, (DataRecievedEventArgs)args });
+                    this.Invoke(new DataRecievedEventHandler(usb_OnDataRecieved), new object[] { sender, args });
                 }
                 catch (Exception)
                 {
@@ -899,7 +899,7 @@ namespace GARDETRA
 
                                             if (dataFrame.Data.Length > 4)
                                             {
-                                                sng.MaxNodes = (byte)dataFrame.Data[4];
+                                                sng.MaxNodes = dataFrame.Data[4];
                                                 // more info will follow
                                             }
 
@@ -1360,7 +1360,7 @@ namespace GARDETRA
         /// </summary>
         private void RemoveNode(byte index)
         {
-            byte[] cmdData = uP.cmdRemoveNode((byte)index);
+            byte[] cmdData = uP.cmdRemoveNode(index);
             byte[] snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
             USBSend(snpData);
 
@@ -1413,7 +1413,7 @@ namespace GARDETRA
                     USBSend(snpData);
 
                     // 3) Get NodeID
-                    cmdData = ConfigEEPROM.cmdReadNodeID((byte)0);
+                    cmdData = ConfigEEPROM.cmdReadNodeID(0);
                     snpData = SNP.packing(SNP.Address.EEPROMConfig, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
 
@@ -1426,7 +1426,7 @@ namespace GARDETRA
                             snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                             USBSend(snpData);
                         }
-                        cmdData = DataEEPROM.cmdInfoRead((ushort)i);
+                        cmdData = DataEEPROM.cmdInfoRead(i);
                         snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                         USBSend(snpData);
                     }
@@ -1872,7 +1872,7 @@ namespace GARDETRA
 
                 for (byte i = 0; i < sng.MaxNodes; i++)
                 {   //clear Nodelist
-                    cmdData = uP.cmdRemoveNode((byte)i);
+                    cmdData = uP.cmdRemoveNode(i);
                     snpData = SNP.packing(SNP.Address.uP, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
                     USBSend(snpData);
                 }
