@@ -1877,11 +1877,6 @@ namespace GARDETRA
                     USBSend(snpData);
                 }
 
-                // This local array hides the EMPTY_PAGE field inside this block.
-                byte[] EMPTY_PAGE = new byte[] {0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 
-                                                0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,
-                                                0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF,
-                                                0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF};
                 for (ushort i = 0; i < 32; i++)
                 {   // Clear datalog blocks
                     cmdData = DataEEPROM.cmdInfoWrite(i, ref EMPTY_PAGE);
@@ -2089,10 +2084,6 @@ namespace GARDETRA
                 buf.Sensors[i] = (byte)sensor.SensorType;
                i++;
             }
-
-            DataEEPROM.InfoBlockData block = new DataEEPROM.InfoBlockData();
-            block.data = buf;
-            block.type = DataEEPROM.InfoBlockDataType.SensorInfo;
 
             cmdData = DataEEPROM.cmdInfoWrite(buf);
             snpData = SNP.packing(SNP.Address.EEPROMData, SNP.Address.USB, (byte)SNP.Type.CommandSet, ref cmdData);
