@@ -464,7 +464,7 @@ namespace GARDETRA
             // Mono draws no cell text that does not fit the row, so its rows fit the 12 pt font.
             if (Type.GetType("Mono.Runtime") != null) gridNewSensors.RowTemplate.Height = 26;
 
-            gridNewSensors.Rows.Add(10);
+            gridNewSensors.Rows.Add(uP.NODE_LIST_SIZE);
 
             gridNewSensors.AllowUserToAddRows = false;
 
@@ -814,7 +814,7 @@ namespace GARDETRA
                             RF.NodeRegistrationInfo reginfo = RF.getRegistrationInfo(ref raw);
                             // Node indexes of 10 or more have no row in the ten-row grid and no
                             // slot handled here, so they are ignored.
-                            if (reginfo.Index >= 10)
+                            if (reginfo.Index >= uP.NODE_LIST_SIZE)
                             {
                                 return;
                             }
@@ -1213,7 +1213,7 @@ namespace GARDETRA
                     // The ten fixed rows are rebuilt so that rows from an earlier search do not
                     // remain.
                     gridNewSensors.Rows.Clear();
-                    gridNewSensors.Rows.Add(10);
+                    gridNewSensors.Rows.Add(uP.NODE_LIST_SIZE);
                     pSearchSensors.BringToFront();
                     break;
 
