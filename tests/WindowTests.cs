@@ -12,7 +12,7 @@ namespace GARDETRA.Tests
     public class WindowTests
     {
         [Fact]
-        public void Job01_StartShowsIdlePanelWithTitleAndEmbeddedFont()
+        public void StartShowsIdlePanelWithTitleAndEmbeddedFont()
         {
             Window.Test(null, w =>
             {
@@ -26,7 +26,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job02_PluggedInGatewayIsReadUpToTheSensorStep()
+        public void PluggedInGatewayIsReadUpToTheSensorStep()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -42,7 +42,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job03_RegisteringFillsRowsAndSavesNewSensors()
+        public void RegisteringFillsRowsAndSavesNewSensors()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -64,7 +64,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job04_IdentifyNeedsLocationDeletesAndSavesNamesReadBackAtRestart()
+        public void IdentifyNeedsLocationDeletesAndSavesNamesReadBackAtRestart()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -106,7 +106,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job05_NotRegisteringWithoutSensorsGoesToAutoNetworkStep()
+        public void NotRegisteringWithoutSensorsGoesToAutoNetworkStep()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -117,7 +117,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job06_AutoNetworkNoOrFailureOpensManualStep()
+        public void AutoNetworkNoOrFailureOpensManualStep()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -135,7 +135,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job07_NetworkSettingsAreWrittenToTheModule()
+        public void NetworkSettingsAreWrittenToTheModule()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -181,7 +181,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job08_MobileSettingsAskForBlanksAndAreReadBack()
+        public void MobileSettingsAskForBlanksAndAreReadBack()
         {
             Window.Test(Window.Mobile, w =>
             {
@@ -215,7 +215,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job09_SummaryListsGatewayAndActiveNodes()
+        public void SummaryListsGatewayAndActiveNodes()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -234,7 +234,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job10_LiveDataShowsDecodedReadings()
+        public void LiveDataShowsDecodedReadings()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -255,7 +255,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job11_BackReturnsToThePreviousStep()
+        public void BackReturnsToThePreviousStep()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -268,7 +268,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job12_ToolsPanelShowsAndHides()
+        public void ToolsPanelShowsAndHides()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -281,7 +281,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job13_ResetPointersSetsThemTo32()
+        public void ResetPointersSetsThemTo32()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -300,7 +300,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job14_SaveMemoryWritesEveryPageToTheDumpFile()
+        public void SaveMemoryWritesEveryPageToTheDumpFile()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -326,7 +326,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job15_FirmwareUpdateOf156ResetsPointersAndRunsTheFlasher()
+        public void FirmwareUpdateOf156ResetsPointersAndRunsTheFlasher()
         {
             Window.Test(Window.Ethernet.Replace("1.6.0", "1.5.6"), w =>
             {
@@ -345,7 +345,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job16_FactoryResetClearsNodesAndInfoBlocks()
+        public void FactoryResetClearsNodesAndInfoBlocks()
         {
             Window.Test(Window.Ethernet, w =>
             {
@@ -366,7 +366,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job17_UnpluggedGatewayShowsIdlePanelUntilItIsBack()
+        public void UnpluggedGatewayShowsIdlePanelUntilItIsBack()
         {
             Window.Test(Window.Mobile, w =>
             {
@@ -383,7 +383,7 @@ namespace GARDETRA.Tests
         }
 
         [Fact]
-        public void Job18_ClosingSwitchesPairingOff()
+        public void ClosingSwitchesPairingOff()
         {
             Window.Test(Window.Ethernet, w =>
             {
